@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class NemesisController : MonoBehaviour {
+
+	public float direction;
+
+	public Animator anim;
+
+	int bounceTimer;
+
+	float bounceForce=1, tempBounceForce=8;
+
+	public float groundX, groundW, groundY, groundH;
+
+	Bouncer bouncerScript;
+
+	Ground groundScript;
+
+	string bounceType, type2;
+
+	Vector2 playerVel, playerPos;
+
+	public float maxY;
+
+	
+	// Use this for initialization
+	void Awake () {
+		anim = transform.FindChild("Nemesis").GetComponent<Animator>();
+
+	
+	}
+	
+	void Update () {
+		if(!anim.GetCurrentAnimatorStateInfo(0).IsName("NemWalkCycle")){
+			anim.SetBool("TurnLeft", false);
+		}
+	}
+	void FixedUpdate () {
+		MoveNemesis();
+	}
+	
+	void MoveNemesis(){
+		Vector2 tempVel = rigidbody2D.velocity;
+		Vector2 tempVel2 = rigidbody2D.velocity;
+		tempVel.x = Mathf.Clamp(tempVel.x, -5,5);
+		tempVel.y = Mathf.Clamp(tempVel.y, -10,maxY);
+		tempVel2.x = direction;
+		rigidbody2D.AddForce (tempVel2);
+		rigidbody2D.velocity = tempVel;
+
+	}
+
+}

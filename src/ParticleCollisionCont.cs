@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class ParticleCollisionCont : MonoBehaviour
+{
+	PlayerMovement _playerMovment;
+	// Use this for initialization
+	void Awake ()
+	{
+		_playerMovment = transform.parent.GetComponent<PlayerMovement> ();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	void OnParticleCollision (GameObject other)
+	{
+		if (other.gameObject.name == "steam") {
+			collider.enabled = false;
+			Debug.Log ("Player hit with PE");
+			_playerMovment.LavaDeath ();
+		}
+
+		Debug.Log (other.name);
+	}
+}
