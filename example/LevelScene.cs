@@ -6,7 +6,7 @@ using UnityEngine;
 // with the fields the inspector sets. Physics' part, the contacts, is delivered with SendMessage.
 public class LevelScene
 {
-	public GameObject player, bowl, key, present, endMenu, deathScreen, socialPopup, bonusPanel;
+	public GameObject soundManager, player, bowl, key, present, endMenu, deathScreen, socialPopup, bonusPanel;
 	public GameObject[] coins = new GameObject[3];
 	public PlayerMovement movement;
 	public Noodle noodle;
@@ -17,13 +17,12 @@ public class LevelScene
 		Engine.Reset();
 		Application.LoadLevel(level);
 		Engine.Frame();
-		GameObject soundManager = Engine.Prefab(new GameObject("SoundManager"));
+		new GameObject("GameStart").AddComponent<SoundManagerLoader>().soundManager = soundManager = Engine.Prefab(new GameObject("SoundManager"));
 		soundManager.AddComponent<AudioSource>();
 		SoundManager clips = soundManager.AddComponent<SoundManager>();
 		foreach (FieldInfo field in typeof(SoundManager).GetFields())
 			if (field.FieldType == typeof(AudioClip))
 				field.SetValue(clips, new AudioClip { name = field.Name });
-		Object.Instantiate(soundManager);
 
 		new GameObject("CFXM3_Hit_Light_B_Air").AddComponent<ParticleSystem>();
 		new GameObject("Noodle Particle").AddComponent<ParticleSystem>();
