@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
-// Builds what a level scene holds, as Unity's scene would: the objects the scripts find by name,
+// Loads a level and builds what its scene holds, as Unity's scene would: the objects the scripts find by name,
 // with the fields the inspector sets. Physics' part, the contacts, is delivered with SendMessage.
 public class LevelScene
 {
@@ -14,7 +14,6 @@ public class LevelScene
 
 	public LevelScene(string level)
 	{
-		Engine.Reset();
 		Application.LoadLevel(level);
 		Engine.Frame();
 		new GameObject("GameStart").AddComponent<SoundManagerLoader>().soundManager = soundManager = Engine.Prefab(new GameObject("SoundManager"));

@@ -6,6 +6,7 @@ public class StartTests
 	[Fact]
 	public void StartMakesExactlyOneSoundManagerThatTheLevelsScriptsFind()
 	{
+		Engine.Reset();
 		LevelScene level = new LevelScene("1");
 		new GameObject("SecondStart").AddComponent<SoundManagerLoader>().soundManager = level.soundManager;
 		Engine.Frame(3);
