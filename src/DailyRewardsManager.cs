@@ -4,14 +4,18 @@ public class DailyRewardsManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-
+		// The first run keeps the time that the 24 hours are counted from.
+		if(PlayerPrefs.GetString("Timer") == "")
+		{
+			PlayerPrefs.SetString("Timer", System.DateTime.Now.ToString());
+		}
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 		System.DateTime date = System.DateTime.Now;
-		// Timer must hold a parseable date; more than 24 hours since then shows the prize message.
+		// More than 24 hours since the time kept in Timer shows the prize message.
 		System.TimeSpan diff = date - System.Convert.ToDateTime(PlayerPrefs.GetString("Timer"));
 		
 		if(diff.TotalHours > 24)
