@@ -68,7 +68,7 @@ namespace UnityEngine
 						Call(b, "FixedUpdate", null);
 				foreach (GameObject g in scene.ToArray())
 					if (g.activeInHierarchy && g.rigidbody2D != null)
-						g.transform.position = g.transform.position + (Vector3)(g.rigidbody2D.velocity * Time.deltaTime);
+						g.rigidbody2D.Step();
 			}
 			foreach (MonoBehaviour b in Scripts(true))
 				if (Runs(b, true))

@@ -11,13 +11,25 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public float gravityScale = 1;
 		public float mass = 1;
+		Vector2 force;
 
 		public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
 
-		// An impulse adds force/mass to the velocity; a force adds force/mass times the step.
+		// An impulse adds force/mass to the velocity at once; a force adds force/mass times the step at the next step.
 		public void AddForce(Vector2 force, ForceMode2D mode)
 		{
-			velocity = velocity + force * ((mode == ForceMode2D.Impulse ? 1 : Time.timeScale / 60f) / mass);
+			if (mode == ForceMode2D.Impulse)
+				velocity = velocity + force * (1 / mass);
+			else
+				this.force = this.force + force;
+		}
+
+		// A fixed step: the forces added act on the velocity, and the velocity moves the body.
+		internal void Step()
+		{
+			velocity = velocity + force * (Time.deltaTime / mass);
+			force = new Vector2(0, 0);
+			transform.position = transform.position + (Vector3)(velocity * Time.deltaTime);
 		}
 	}
 
