@@ -16,14 +16,6 @@ public class MenuTests
 		Engine.Frame();
 	}
 
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject child = new GameObject(name);
-		child.transform.parent = parent.transform;
-		child.SetActive(false);
-		return child;
-	}
-
 	static MonoBehaviour Button(Type script, string name)
 	{
 		GameObject button = new GameObject(name);
@@ -99,10 +91,10 @@ public class MenuTests
 		Load("Stage2");
 		GameObject level = new GameObject("25");
 		foreach (string name in new[] { "1Coin", "2Coin", "3Coin", "Medal" })
-			Child(level, name);
+			LevelScene.Make(name, level.transform, false);
 		LevelStars stars = level.AddComponent<LevelStars>();
 		stars.lockedBonus = new GameObject("BonusLocked");
-		stars.unlockedBonus = Child(level, "BonusOpen");
+		stars.unlockedBonus = LevelScene.Make("BonusOpen", level.transform, false);
 		Engine.Frame();
 		Assert.Equal(new[] { false, true, false, true }, new[] { level.transform.GetChild(0).gameObject.activeSelf, level.transform.GetChild(1).gameObject.activeSelf, level.transform.GetChild(2).gameObject.activeSelf, level.transform.GetChild(3).gameObject.activeSelf });
 		Assert.True(stars.unlockedBonus.activeSelf);
@@ -235,7 +227,7 @@ public class MenuTests
 		PlayerPrefs.SetString("custTrail", "IceTrail");
 		LevelScene level = new LevelScene("1");
 		level.movement.zombie = new Sprite();
-		GameObject ice = Child(level.player, "CFXM3_IceBall_A"), smoke = Child(level.player, "CFXM4 Smoke");
+		GameObject ice = LevelScene.Make("CFXM3_IceBall_A", level.player.transform, false), smoke = LevelScene.Make("CFXM4 Smoke", level.player.transform, false);
 		smoke.SetActive(true);
 		Engine.Frame();
 		Assert.False(level.player.GetComponent<Animator>().enabled);
