@@ -7,6 +7,8 @@ public class LivesRemaining : MonoBehaviour {
 	// Use this for initialization
 	void Awake()
 	{
+		if (!PlayerPrefs.HasKey ("Lives"))
+			PlayerPrefs.SetInt ("Lives", lives);
 	}
 	void Update () {
 		// Any nonzero InfiniteLives flag shows the infinity sign instead of the stored count,

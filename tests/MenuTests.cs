@@ -42,17 +42,23 @@ public class MenuTests
 		return log.ToString();
 	}
 
+	// A null count is a fresh game: nothing stored, and the lives display stores its starting 5.
 	[Theory]
-	[InlineData("12", 1, "12")]
-	[InlineData("12", 0, "Stage1")]
-	[InlineData("Boss1", 0, "Stage1")]
-	[InlineData("Boss1", 2, "Boss1")]
-	[InlineData("Bonus1", 0, "Bonus1")]
-	public void J14_LevelSelectLoadsNumberedLevelsAndTheBossOnlyWithLives(string name, int lives, string loaded)
+	[InlineData("1", null, "5", "1")]
+	[InlineData("1", 0, "0", "Stage1")]
+	[InlineData("12", 1, "1", "12")]
+	[InlineData("Boss1", 0, "0", "Stage1")]
+	[InlineData("Boss1", 2, "2", "Boss1")]
+	[InlineData("Bonus1", 0, "0", "Bonus1")]
+	public void J14_LevelSelectLoadsNumberedLevelsAndTheBossOnlyWithLives(string name, int? lives, string shown, string loaded)
 	{
-		PlayerPrefs.SetInt("Lives", lives);
+		if (lives != null)
+			PlayerPrefs.SetInt("Lives", (int)lives);
 		Load("Stage1");
+		dfTextbox text = new GameObject("Lives").AddComponent<dfTextbox>();
+		text.gameObject.AddComponent<LivesRemaining>()._livestextbox = text;
 		Click(Button(typeof(LevelSelector), name));
+		Assert.Equal(shown, text.Text);
 		Assert.Equal(loaded, Application.loadedLevelName);
 	}
 
