@@ -84,7 +84,11 @@ public class BossController : MonoBehaviour {
 			break;
 			
 		case BossAction.PrepareForAttack:
-			StartCoroutine(BeginAttack());
+			// One wind-up a volley; BeginAttack clears beginAttack when it ends.
+			if (!beginAttack) {
+				beginAttack = true;
+				StartCoroutine(BeginAttack());
+			}
 			
 			break;
 		case BossAction.ShootFireBall:
@@ -149,6 +153,7 @@ public class BossController : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		prepareFire.Stop();
 		bossaAction = BossAction.ShootFireBall;
+		beginAttack = false;
 
 
 

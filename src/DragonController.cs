@@ -57,7 +57,7 @@ public class DragonController : MonoBehaviour {
 	{
 		player.SetActive(true);
 		_soundManager.DragonSpitOut();
-		player.rigidbody2D.AddForce( new Vector2(fireDirection, 5f), ForceMode2D.Force);
+		player.rigidbody2D.AddForce( new Vector2(fireDirection, 5f), ForceMode2D.Impulse);
 	}
 
 	IEnumerator TelePort()

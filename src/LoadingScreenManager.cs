@@ -28,7 +28,7 @@ public class LoadingScreenManager : MonoBehaviour
 			_loadingScreen.enabled = true;
 			
 			//GoogleAnalytics Screen Tracking
-			AndroidGoogleAnalytics.instance.SendView(_currentScene);
+			AndroidGoogleAnalytics.instance.SendView(Application.loadedLevelName);
 			//update the scene string
 			_currentScene = Application.loadedLevelName;
 			

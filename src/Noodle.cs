@@ -191,6 +191,10 @@ public class Noodle : MonoBehaviour
 
 	string GetStage()
 	{
+		int level;
+		if (!int.TryParse (Application.loadedLevelName, out level)) { //Boss1 goes back to Stage4
+			return "4";
+		}
 		Debug.Log ("Stage " + int.Parse (Application.loadedLevelName));
 				if (int.Parse (Application.loadedLevelName) <= 20) { //If between levels 1 and 20
 						return "1";

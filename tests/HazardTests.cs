@@ -194,7 +194,7 @@ public class HazardTests
 			dragon.AddComponent<Animator>().currentState = "breathing dragon";
 			LevelScene.Make("TeleportPos", dragon.transform, true).transform.position = new Vector3(5 * i, 4, 0);
 			dragons[i] = dragon.AddComponent<DragonController>();
-			dragons[i].fireDirection = 60;
+			dragons[i].fireDirection = 4;
 		}
 		dragons[0].exit = dragons[1].transform.FindChild("TeleportPos");
 		Engine.Frame();
@@ -210,7 +210,7 @@ public class HazardTests
 		dragons[1].gameObject.SendMessage("SpitPlayer");
 		Engine.Frame();
 		Assert.True(level.player.activeSelf);
-		Assert.Equal(new Vector2(1, 5 / 60f), level.player.rigidbody2D.velocity);
+		Assert.Equal(new Vector2(4, 5), level.player.rigidbody2D.velocity);
 		LevelScene.Enter(level.player, dragons[1].gameObject);
 		Assert.Equal(new[] { "dragonSwallow", "dragonTeeth", "dragonSpitOut" }, LevelScene.Played());
 		Assert.True(level.player.activeSelf);

@@ -198,7 +198,7 @@ public class LevelPlayTests
 	}
 
 	[Fact]
-	public void J6_TheSocialPopupEndsLevel20AndTheBonusPanelABonusStage()
+	public void J6_TheSocialPopupEndsLevel20AndTheBossAndTheBonusPanelABonusStage()
 	{
 		LevelScene level = new LevelScene("20");
 		Engine.Frame();
@@ -206,6 +206,14 @@ public class LevelPlayTests
 		Assert.True(level.socialPopup.activeSelf);
 		Assert.False(level.endMenu.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("21"));
+
+		level = new LevelScene("Boss1");
+		Engine.Frame();
+		LevelScene.Enter(level.player, level.coins[0]);
+		Finish(level);
+		Assert.True(level.socialPopup.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("stage4coinNum"));
+		Assert.Equal(1, PlayerPrefs.GetInt("levelBoss1"));
 
 		level = new LevelScene("Bonus1");
 		Engine.Frame();

@@ -308,7 +308,7 @@ public class MenuTests
 		Engine.Frame();
 		Assert.True(canvas.enabled);
 		Assert.Equal(loading, GameObject.Find("LoadingScreen"));
-		Assert.Equal("View: MainMenu", AndroidGoogleAnalytics.instance.sent[AndroidGoogleAnalytics.instance.sent.Count - 1]);
+		Assert.Equal("View: StageSelect", AndroidGoogleAnalytics.instance.sent[AndroidGoogleAnalytics.instance.sent.Count - 1]);
 		Engine.Frame();
 		Assert.False(canvas.enabled);
 	}
