@@ -129,12 +129,12 @@ public class BossController : MonoBehaviour {
 		
 		
 		
-		float endTime = Time.time - startTime; 
+		float elapsedTime = Time.time - startTime; 
 		
 		// Every 10 seconds, unless dying, the timer restarts and an attack wind-up begins.
-		if (endTime >= 10 && bossaAction != BossAction.Death) {
+		if (elapsedTime >= 10 && bossaAction != BossAction.Death) {
 			startTime = Time.time;
-			endTime = 0;
+			elapsedTime = 0;
 			bossaAction = BossAction.PrepareForAttack;
 		}
 		if( fireOnce == false && bossaAction == BossAction.ShootFireBall)

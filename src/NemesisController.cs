@@ -40,13 +40,13 @@ public class NemesisController : MonoBehaviour {
 	}
 	
 	void MoveNemesis(){
-		Vector2 tempVel = rigidbody2D.velocity;
-		Vector2 tempVel2 = rigidbody2D.velocity;
-		tempVel.x = Mathf.Clamp(tempVel.x, -5,5);
-		tempVel.y = Mathf.Clamp(tempVel.y, -10,maxY);
-		tempVel2.x = direction;
-		rigidbody2D.AddForce (tempVel2);
-		rigidbody2D.velocity = tempVel;
+		Vector2 clampedVel = rigidbody2D.velocity;
+		Vector2 walkForce = rigidbody2D.velocity;
+		clampedVel.x = Mathf.Clamp(clampedVel.x, -5,5);
+		clampedVel.y = Mathf.Clamp(clampedVel.y, -10,maxY);
+		walkForce.x = direction;
+		rigidbody2D.AddForce (walkForce);
+		rigidbody2D.velocity = clampedVel;
 
 	}
 

@@ -174,12 +174,12 @@ public class Noodle : MonoBehaviour
 
 	void AddCoinsToTotal()
 	{
-		int crntStage = PlayerPrefs.GetInt ("stage"+GetStage()+"coinNum");
+		int stageCoinNum = PlayerPrefs.GetInt ("stage"+GetStage()+"coinNum");
 
 		if (PlayerPrefs.GetString (Application.loadedLevelName + gameObject.name) != gameObject.name) {
 			Debug.Log("Code block 1 ran");
-			crntStage++;
-			PlayerPrefs.SetInt("stage"+GetStage()+"coinNum", crntStage);
+			stageCoinNum++;
+			PlayerPrefs.SetInt("stage"+GetStage()+"coinNum", stageCoinNum);
 			PlayerPrefs.SetString (Application.loadedLevelName + gameObject.name, gameObject.name);
 		}
 		if (collectedCoins > PlayerPrefs.GetInt ("level" + Application.loadedLevelName)) {

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class ParticleCollisionCont : MonoBehaviour
 {
-	PlayerMovement _playerMovment;
+	PlayerMovement _playerMovement;
 	// Use this for initialization
 	void Awake ()
 	{
-		_playerMovment = transform.parent.GetComponent<PlayerMovement> ();
+		_playerMovement = transform.parent.GetComponent<PlayerMovement> ();
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class ParticleCollisionCont : MonoBehaviour
 		if (other.gameObject.name == "steam") {
 			collider.enabled = false;
 			Debug.Log ("Player hit with PE");
-			_playerMovment.LavaDeath ();
+			_playerMovement.LavaDeath ();
 		}
 
 		Debug.Log (other.name);

@@ -493,9 +493,9 @@ public class PlayerMovement : MonoBehaviour
 	public Vector2 CircleCollision(Collision2D other)
 	{
 		
-		float x = (float)Math.Sqrt((playerPos.x - groundX) * (playerPos.x - groundX) + (playerPos.y - groundY) * (playerPos.y - groundY));
-		float hx = (playerPos.x - groundX) / x;
-		float hy = (playerPos.y - groundY) / x;
+		float distance = (float)Math.Sqrt((playerPos.x - groundX) * (playerPos.x - groundX) + (playerPos.y - groundY) * (playerPos.y - groundY));
+		float hx = (playerPos.x - groundX) / distance;
+		float hy = (playerPos.y - groundY) / distance;
 		
 		Vector2 normVec = new Vector2(hx, hy);
 		float dotP = playerVel.x * hx + playerVel.y * hy;

@@ -13,7 +13,7 @@ public class ShowFinalCoins : MonoBehaviour {
 
 	int coinsCollected;
 
-	float BestTimeInt;
+	float bestTime;
 
 	public GameObject HighscoreBadge;
 
@@ -26,16 +26,16 @@ public class ShowFinalCoins : MonoBehaviour {
 		coinsCollected = GameObject.Find("NoodleBowl").GetComponent<Noodle>().collectedCoins;
 		gameOverTime.Text = inGameTime.GetComponent<timerScript>().timer.ToString("F0") + " Sec";
 		
-		BestTimeInt = PlayerPrefs.GetFloat("Level " + Application.loadedLevelName + "Best Time");
-		if (BestTimeInt > inGameTime.GetComponent<timerScript>().timer || BestTimeInt == 0) {
-			BestTimeInt = inGameTime.GetComponent<timerScript>().timer;
-			gameOverBestTime.Text = BestTimeInt.ToString("F0") + " Sec";
-			PlayerPrefs.SetFloat("Level " + Application.loadedLevelName + "Best Time", BestTimeInt);
+		bestTime = PlayerPrefs.GetFloat("Level " + Application.loadedLevelName + "Best Time");
+		if (bestTime > inGameTime.GetComponent<timerScript>().timer || bestTime == 0) {
+			bestTime = inGameTime.GetComponent<timerScript>().timer;
+			gameOverBestTime.Text = bestTime.ToString("F0") + " Sec";
+			PlayerPrefs.SetFloat("Level " + Application.loadedLevelName + "Best Time", bestTime);
 			PlayerPrefs.Save();
 		} else {
 			gameOverBestTime.Text = PlayerPrefs.GetFloat("Level " + Application.loadedLevelName + "Best Time").ToString("F0") + " Sec";
 		}
-		if(BestTimeInt < targetTime){
+		if(bestTime < targetTime){
 			Debug.Log("wahoooo this is working");
 			HighscoreBadge.SetActive(true);
 			PlayerPrefs.SetFloat("level" + Application.loadedLevelName + "acheivement", 1);
