@@ -39,7 +39,7 @@ public class FireBallReset : MonoBehaviour {
 			// the boss for reuse.
 			gameObject.SetActive(false);
 			groundFire.SetActive(true);
-			particleFire.startSize = 1.01f;
+			particleFire.startSize = partStartSize;
 			groundFire.transform.position = new Vector2 (gameObject.transform.position.x, -7.77065f);
 			transform.parent = boss.transform;
 			transform.position = resetPos;

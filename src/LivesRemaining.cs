@@ -17,7 +17,7 @@ public class LivesRemaining : MonoBehaviour {
 			gameObject.GetComponent<dfTextbox> ().Text = PlayerPrefs.GetInt ("Lives").ToString ();
 
 		} else {
-			_livestextbox.GetComponent<dfTextbox>().Text = "\u221E".ToString ();
+			_livestextbox.GetComponent<dfTextbox>().Text = "\u221E";
 		}
 	}
 

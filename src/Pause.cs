@@ -26,7 +26,7 @@ public class Pause : MonoBehaviour {
 				pauseMenuHolder = pauseMenu.transform.FindChild("Foreground").GetComponent<dfTweenVector3>();
 			}
 			pauseMenuHolder.Play();
-		} else if((Time.timeScale) == 0){
+		} else if(Time.timeScale == 0){
 			Time.timeScale = 1;
 			pauseMenu.SetActive (false);
 		}
