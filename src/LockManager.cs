@@ -15,8 +15,8 @@ public class LockManager : MonoBehaviour {
 			for(int i = 1;i<81;i++){
 				if(PlayerPrefs.GetInt(i.ToString())==1){
 					foreach(GameObject a in lockList){
-						string t = a.name.Remove(0,4);
-						if(t==i.ToString()){
+						string lockLevel = a.name.Remove(0,4);
+						if(lockLevel==i.ToString()){
 							a.SetActive(false);
 						}
 					}
